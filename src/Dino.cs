@@ -205,6 +205,8 @@ public class Dino : SuperObject
         PhiGo=GameObject.Find("PhiMan");
         TheMap = GameObject.Find("ManSound");
         sd=(Sound)TheMap.GetComponent(typeof(Sound));
+        if(!sd.isPlaying("scebg"))
+            sd.PlaySource("scebg",true,2);
         InitState();
     }
     

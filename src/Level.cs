@@ -119,7 +119,7 @@ public class Level : MonoBehaviour
 		}
 	}
 
-	private bool ShowRateDlg()
+	public bool ShowRateDlg()
 	{
 		bool result = false;
 		IntPtr methodID = AndroidJNI.GetMethodID(this.cls_OurAppNameActivityClass, "StartRateDlg", "(I)Z");
