@@ -263,7 +263,7 @@ public class JobTests : Game
 		Assert.Equal(2, Count("load 1-1"));
 		WinFast();
 		Play("wait 1", "tap LevMenu");
-		Assert.True(Saw("load smalllevel"));
+		Assert.Equal(2, Count("load smalllevel"));
 		Play("tap Level2", "wait 1.1");
 		WinFast();
 		Play("wait 1", "tap NextButton", "wait 1.1");
