@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,7 +9,7 @@ using Xunit;
 /// A fresh game for each test, built by the example's scene builders and played with its typed
 /// commands; the trace is what the player would see and hear.
 /// </summary>
-public abstract class Game
+public abstract class Game : IDisposable
 {
 	protected Game()
 	{
@@ -16,6 +17,12 @@ public abstract class Game
 		com.eltania.phisics.dino.Action_DinoActivity.RateAnswer = false;
 		Scenes.Register();
 		Engine.Start("splash");
+	}
+
+	// A script that throws is logged by the engine, as Unity does; no test may leave one.
+	public void Dispose()
+	{
+		Assert.DoesNotContain(Engine.Lines, line => line.Substring(8).StartsWith("error"));
 	}
 
 	protected static void Play(params string[] commands)

@@ -145,15 +145,6 @@ namespace UnityEngine
                 Call(c, "Awake");
         }
 
-        internal static void Destroy(Object obj)
-        {
-            GameObject go = obj as GameObject;
-            if (go == null)
-                ((Component)obj).gameObject.components.Remove((Component)obj);
-            else
-                go.dying = true;
-        }
-
         static void Remove(GameObject go)
         {
             if (!objects.Remove(go))

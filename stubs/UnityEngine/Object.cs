@@ -60,14 +60,10 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(Object obj)
-        {
-            Engine.Destroy(obj);
-        }
-
+        // Destroys the object at the end of the frame.
         public static void DestroyObject(Object obj)
         {
-            Engine.Destroy(obj);
+            ((GameObject)obj).dying = true;
         }
 
         public static void DontDestroyOnLoad(Object obj)

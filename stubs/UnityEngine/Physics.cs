@@ -7,12 +7,10 @@ namespace UnityEngine
     public enum RigidbodyConstraints
     {
         None = 0,
-        FreezePositionX = 2,
         FreezePositionY = 4,
         FreezePositionZ = 8,
         FreezeRotationX = 16,
         FreezeRotationY = 32,
-        FreezeRotationZ = 64,
         FreezeAll = 126
     }
 
@@ -51,7 +49,6 @@ namespace UnityEngine
     public struct Ray
     {
         public Vector3 origin;
-        public Vector3 direction;
     }
 
     public struct RaycastHit
@@ -75,11 +72,7 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 position)
         {
             Vector3 at = transform.position;
-            return new Ray
-            {
-                origin = new Vector3(position.x - Screen.width / 2 + at.x, position.y - Screen.height / 2 + at.y, at.z),
-                direction = new Vector3(0, 0, 1)
-            };
+            return new Ray { origin = new Vector3(position.x - Screen.width / 2 + at.x, position.y - Screen.height / 2 + at.y, at.z) };
         }
     }
 
