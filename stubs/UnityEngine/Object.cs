@@ -3,7 +3,6 @@
 // method name through reflection, as Unity does; see Engine.cs for the frame.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
