@@ -30,9 +30,10 @@ public static class Program
 		}
 		else if (words[0] == "tap" && words.Length > 1)
 		{
-			GameObject go = GameObject.Find(line.Trim().Substring(4));
+			string name = line.Trim().Substring(4);
+			GameObject go = GameObject.Find(name);
 			if (go == null)
-				Engine.Log("no active object " + line.Trim().Substring(4));
+				Engine.Log("no active object " + name);
 			else
 				Tap(go.transform.position.x + Screen.width / 2, go.transform.position.y + Screen.height / 2);
 		}

@@ -147,15 +147,13 @@ namespace UnityEngine
                     float reach = (box.size.y + Box(wall).size.y) / 2;
                     to = new Vector3(from.x, wall.transform.position.y + (from.y > wall.transform.position.y ? reach : -reach), from.z);
                     body.velocity = new Vector3(0, 0, 0);
-                    go.transform.position = to;
-                    touching.Add((go, wall));
-                    if (!contacts.Contains((go, wall)))
-                    {
-                        Engine.Call(go, "OnCollisionEnter", new Collision { gameObject = wall });
-                        Engine.Call(wall, "OnCollisionEnter", new Collision { gameObject = go });
-                    }
                 }
                 go.transform.position = to;
+                if (wall != null && touching.Add((go, wall)) && !contacts.Contains((go, wall)))
+                {
+                    Engine.Call(go, "OnCollisionEnter", new Collision { gameObject = wall });
+                    Engine.Call(wall, "OnCollisionEnter", new Collision { gameObject = go });
+                }
                 foreach (GameObject trigger in others)
                     if (Box(trigger).isTrigger && !Overlap(go, from, trigger) && Overlap(go, to, trigger))
                         Engine.Call(trigger, "OnTriggerEnter", box);
