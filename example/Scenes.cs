@@ -144,19 +144,23 @@ public static class Scenes
 
 	static void BigLevel()
 	{
+		exAtlas atlas = new exAtlas("ms_btn_back_up");
 		Cam().AddComponent<global::BigLevel>();
 		Obj("RecvClick", 0, 0).AddComponent<RecvTouch>();
 		for (int i = 0; i < 3; i++)
 		{
-			GameObject map = Obj("Map" + (i + 1), 480 * i, 0);
+			GameObject map = Obj("Map" + (i + 1), 400 * i, 0);
 			map.AddComponent<Renderer>();
-			Box(map, 400, 600);
+			Box(map, 360, 600);
 			UnLockMap unlock = map.AddComponent<UnLockMap>();
 			unlock.MapIndex = i;
 			unlock.txtMap = new Texture { name = "map" + (i + 1) };
 		}
-		Obj("Lock2", 480, 0).AddComponent<Renderer>();
-		Obj("Lock3", 960, 0).AddComponent<Renderer>();
+		Obj("Lock2", 400, 0).AddComponent<Renderer>();
+		Obj("Lock3", 800, 0).AddComponent<Renderer>();
+		GameObject back = Obj("BackButton", -180, -380);
+		Sprite(back, atlas, "ms_btn_back_up");
+		Box(back, 80, 60);
 	}
 
 	static void SmallLevel()
@@ -214,10 +218,11 @@ public static class Scenes
 			Sprite(Obj("LevBNum" + i, 20 * i, 100), atlas, "nums2_0");
 			Sprite(Obj("LevSNum" + i, 20 * i, 50), atlas, "nums2_0");
 		}
+		// Retry and Next side by side, Menu below: a failed run centres Retry clear of Menu.
 		string[,] buttons = { { "RetryButton", "lcf_btn_retry_up" }, { "LevMenu", "lcf_btn_menu_up" }, { "NextButton", "lcf_btn_next_up" } };
 		for (int i = 0; i < 3; i++)
 		{
-			GameObject button = Obj(buttons[i, 0], -150 + 150 * i, -250);
+			GameObject button = Obj(buttons[i, 0], i == 1 ? 0 : (i - 1) * 80, i == 1 ? -360 : -250);
 			Sprite(button, atlas, buttons[i, 1]);
 			Box(button, 100, 80);
 		}

@@ -3,17 +3,18 @@ using UnityEngine;
 /// <summary>
 /// Map select screen: the maps stand side by side with the current map at x 0. A release on another
 /// map makes it current and slides the maps until it stands at x 0; a release on the centred map
-/// opens its level select unless it is locked.
+/// opens its level select unless it is locked. A release on the back button returns to the menu.
 /// </summary>
 public class BigLevel : MonoBehaviour
 {
-	public float MapSpace=480;
+	public float MapSpace=400;
 	public float MapSpeed=960;
 	
 	ManageData gd;
 	Sound sd;
 	SplashScreen sps;
 	GameObject[] MapObj=new GameObject[3];
+	GameObject BackObj;
 	
 	void Start ()
 	{
@@ -24,6 +25,7 @@ public class BigLevel : MonoBehaviour
 			MapObj[i]=GameObject.Find("Map"+(i+1));
 			MapObj[i].transform.position=new Vector3((i-gd.CurrentMap)*MapSpace,MapObj[i].transform.position.y,MapObj[i].transform.position.z);
 		}
+		BackObj=GameObject.Find("BackButton");
 		sps=(SplashScreen)GetComponent(typeof(SplashScreen));
 		gob=GameObject.Find("RecvClick");
 		RecvTouch rt=(RecvTouch)gob.GetComponent(typeof(RecvTouch));
@@ -45,6 +47,11 @@ public class BigLevel : MonoBehaviour
 	{
 		if (Mesid!=100)
 			return;
+		if (src==BackObj)
+		{
+			sd.PlaySource("button",false,1);
+			Application.LoadLevel("start");
+		}
 		for (int i=0;i<3;i++)
 		{
 			if (src==MapObj[i])

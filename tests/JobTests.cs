@@ -33,13 +33,13 @@ public class JobTests : Game
 	[Fact]
 	public void J03_MenuShowsTheStarTotal()
 	{
-		Data.Map[0].StarGet = 9;
-		Data.Map[1].StarGet = 5;
-		ToMenu();
-		Assert.Equal(14, Data.TotalStar);
-		Assert.Equal("nums4_1", Shown("StarNum1"));
-		Assert.Equal("nums4_4", Shown("StarNum2"));
-		Assert.Null(GameObject.Find("StarNum3"));
+		ToFirstLevel();
+		WinFast();
+		Play("wait 1", "tap LevMenu", "tap LaterButton", "tap LevMenu", "tap BackButton", "tap BackButton", "wait 0.1");
+		Assert.Equal(2, Count("load start"));
+		Assert.Equal(3, Data.TotalStar);
+		Assert.Equal("nums4_3", Shown("StarNum1"));
+		Assert.Null(GameObject.Find("StarNum2"));
 	}
 
 	[Fact]
@@ -116,12 +116,12 @@ public class JobTests : Game
 	public void J10_MapSelectSlidesToTheChosenMapAndOpensAnUnlockedOne()
 	{
 		ToMenu();
-		Play("tap boxplay", "tap Map2", "wait 1");
+		Play("tap boxplay", "tap 470 427", "wait 1");
 		Assert.Equal(1, Data.CurrentMap);
 		Assert.Equal(0, At("Map2").x);
-		Play("tap Map2", "wait 1.1");
+		Play("tap 240 427", "wait 1.1");
 		Assert.False(Saw("load smalllevel"));
-		Play("tap Map1", "wait 1", "tap Map1", "wait 1.1");
+		Play("tap 10 427", "wait 1", "tap 240 427", "wait 1.1");
 		Assert.True(Saw("load smalllevel"));
 	}
 

@@ -16,7 +16,6 @@ public class RuleTests : Game
 	[InlineData(0, 3, "lcf_panel_win")]
 	[InlineData(20, 2, "lcf_panel_win")]
 	[InlineData(40, 1, "lcf_panel_win")]
-	[InlineData(55, 0, "lcf_panel_failed")]
 	public void StarsAreEightySixtyAndFiftyPercentOfTheBestScore(float idle, int stars, string panel)
 	{
 		ToFirstLevel();
@@ -27,6 +26,22 @@ public class RuleTests : Game
 		Assert.Equal(panel, Shown("LevPanel"));
 		Assert.Equal(stars > 0, GameObject.Find("NextButton") != null);
 		Assert.Equal(stars > 0 ? 1 : 0, Data.Map[0].LD[1].State);
+	}
+
+	[Fact]
+	public void AFailedRunFailsAndStillReachesTheMenuButton()
+	{
+		ToFirstLevel();
+		Play("wait 55");
+		WinFast();
+		Assert.Equal(0, FirstLevel.Star);
+		Assert.Equal("lcf_panel_failed", Shown("LevPanel"));
+		Assert.Null(GameObject.Find("NextButton"));
+		Assert.Equal(0, Data.Map[0].LD[1].State);
+		Play("wait 1", "tap LevMenu");
+		Assert.NotNull(GameObject.Find("RatePanel"));
+		Play("tap LaterButton", "tap LevMenu");
+		Assert.True(Saw("load smalllevel"));
 	}
 
 	[Fact]
