@@ -158,9 +158,16 @@ public static class Scenes
 		}
 		Obj("Lock2", 400, 0).AddComponent<Renderer>();
 		Obj("Lock3", 800, 0).AddComponent<Renderer>();
+		BackButton(atlas);
+	}
+
+	// The same back button on the map select and the level select.
+	static GameObject BackButton(exAtlas atlas)
+	{
 		GameObject back = Obj("BackButton", -180, -380);
 		Sprite(back, atlas, "ms_btn_back_up");
 		Box(back, 80, 60);
+		return back;
 	}
 
 	static void SmallLevel()
@@ -183,10 +190,7 @@ public static class Scenes
 			check.level = i;
 			check.starName = Names("ms_star", 4);
 		}
-		GameObject back = Obj("BackButton", -180, -380);
-		Sprite(back, atlas, "ms_btn_back_up");
-		Box(back, 80, 60);
-		back.AddComponent<LevelBack>();
+		BackButton(atlas).AddComponent<LevelBack>();
 	}
 
 	static void Intro()

@@ -142,8 +142,7 @@ namespace UnityEngine
         public void SendMessageUpwards(string methodName)
         {
             for (Transform t = transform; t != null; t = t.parent)
-                foreach (Component c in t.gameObject.components.ToArray())
-                    Engine.Call(c, methodName);
+                Engine.Call(t.gameObject, methodName);
         }
 
         public static GameObject Find(string name)

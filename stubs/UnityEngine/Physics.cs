@@ -155,7 +155,7 @@ namespace UnityEngine
                     Engine.Call(wall, "OnCollisionEnter", new Collision { gameObject = go });
                 }
                 foreach (GameObject trigger in others)
-                    if (Box(trigger).isTrigger && !Overlap(go, from, trigger) && Overlap(go, to, trigger))
+                    if (Box(trigger).isTrigger && !Overlap(go, from, trigger))
                         Engine.Call(trigger, "OnTriggerEnter", box);
             }
             contacts = touching;
