@@ -85,8 +85,13 @@ public abstract class Game : IDisposable
 	// Map 1 level 1 through the story intro's Skip.
 	protected static void ToFirstLevel()
 	{
-		ToLevelSelect();
-		Play("tap Level1", "tap ButtonSkip", "wait 1.1");
+		ToMenu();
+		MenuToFirstLevel();
+	}
+
+	protected static void MenuToFirstLevel()
+	{
+		Play("tap boxplay", "tap Map1", "wait 1.1", "tap Level1", "tap ButtonSkip", "wait 1.1");
 	}
 
 	// A quick run: the wheel into the mouth, the food after it, the jointed food onto the plate.

@@ -73,7 +73,8 @@ public class JobTests : Game
 		Assert.Equal("food2", Shown("FoodAnim"));
 		Play("tap FoodAnim", "tap FoodAnim");
 		Assert.Equal(1, Data.FoodType);
-		Play("tap FoodAnim", "tap boxplay", "tap Map1", "wait 1.1", "tap Level1", "tap ButtonSkip", "wait 1.1");
+		Play("tap FoodAnim");
+		MenuToFirstLevel();
 		Assert.Equal("food2", Shown("Food1"));
 	}
 

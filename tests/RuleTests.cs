@@ -167,7 +167,8 @@ public class RuleTests : Game
 	public void MusicOffSilencesTheLevelMusicButNotTheEffects()
 	{
 		ToMenu();
-		Play("tap MusicButton", "tap boxplay", "tap Map1", "wait 1.1", "tap Level1", "tap ButtonSkip", "wait 1.1");
+		Play("tap MusicButton");
+		MenuToFirstLevel();
 		Assert.True(Saw("load 1-1"));
 		Assert.False(Saw("play scebg"));
 		Assert.True(Saw("play button"));
