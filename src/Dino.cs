@@ -95,9 +95,10 @@ public class Dino : SuperObject
     {
         IntPtr clsUnityPlayer = AndroidJNI.FindClass("com/unity3d/player/UnityPlayer");
         IntPtr fieldCurActivity = AndroidJNI.GetStaticFieldID(clsUnityPlayer,"currentActivity","Landroid/app/Activity;");
-        obj_Activity = AndroidJNI.GetStaticObjectField(clsUnityPlayer, fieldCurActivity);
-        // Both handles must be set before CallAdDisplay or CallAdClose run.
-        cls_OurAppNameActivityClass = AndroidJNI.FindClass("com/eltania/phisics/dino/Action_DinoActivity");
+        // Both handles must be set before CallAdDisplay or CallAdClose run, and be global
+        // references to outlive Awake; OnDestroy deletes them.
+        obj_Activity = AndroidJNI.NewGlobalRef(AndroidJNI.GetStaticObjectField(clsUnityPlayer, fieldCurActivity));
+        cls_OurAppNameActivityClass = AndroidJNI.NewGlobalRef(AndroidJNI.FindClass("com/eltania/phisics/dino/Action_DinoActivity"));
     }
     void CallAdDisplay(int pos)
     {
@@ -302,9 +303,13 @@ public class Dino : SuperObject
               {
                 ld.CurrentScore=(int)GetScore();
                 int numstar = GameStar();
-                // Adds only the change from the level's stored stars, so replays do not count
-                // twice.
-                gd.Map[gd.CurrentMap].StarGet+=(numstar-ld.Star);
+                // Adds only a rise over the level's best stars, so a replay neither counts twice
+                // nor lowers the map's total.
+                if(numstar>ld.BestStar)
+                {
+                   gd.Map[gd.CurrentMap].StarGet+=(numstar-ld.BestStar);
+                   ld.BestStar=numstar;
+                }
                 int starallget = gd.Map[0].StarGet+gd.Map[1].StarGet+gd.Map[2].StarGet;
                 // Checks the higher threshold first. On a call that reaches 55, the 25-star unlock
                 // is not applied.
@@ -676,6 +681,7 @@ public class Dino : SuperObject
                if(temp.transform.position.y<0-Screen.height/2-31)
                {
                    FoodList.RemoveAt(i);
+                   i--;
                    GameObject.DestroyObject(temp);
                 }
            }
@@ -775,5 +781,7 @@ public class Dino : SuperObject
    {
       // Closes the banner opened in Awake.
       CallAdClose();
+      AndroidJNI.DeleteGlobalRef(obj_Activity);
+      AndroidJNI.DeleteGlobalRef(cls_OurAppNameActivityClass);
    }
 }

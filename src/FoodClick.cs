@@ -24,6 +24,7 @@ public class FoodClick : MonoBehaviour
     
     void OnDestroy()
     {
+        sms.MouseMes-=new StartMenu.MouseDownObj(MouseMessage);
     }
     
    /// <summary>

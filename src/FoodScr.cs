@@ -18,6 +18,11 @@ public class FoodScr : MonoBehaviour
     {
 	}
     
+    void OnDestroy()
+    {
+        cks.JointMes-=new Click.JointMessageObj(JointMessage);
+    }
+    
     /// <summary>
     /// Each slot pairs a source object with a message id. Only matching pairs act.
     /// </summary>

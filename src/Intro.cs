@@ -52,12 +52,19 @@ public class Intro : MonoBehaviour
 		}
 	}
 
+	private void OnDestroy()
+	{
+		AndroidJNI.DeleteGlobalRef(this.obj_Activity);
+		AndroidJNI.DeleteGlobalRef(this.cls_OurAppNameActivityClass);
+	}
+
 	private void InitAndroidCall()
 	{
 		IntPtr intPtr = AndroidJNI.FindClass("com/unity3d/player/UnityPlayer");
 		IntPtr staticFieldID = AndroidJNI.GetStaticFieldID(intPtr, "currentActivity", "Landroid/app/Activity;");
-		this.obj_Activity = AndroidJNI.GetStaticObjectField(intPtr, staticFieldID);
-		this.cls_OurAppNameActivityClass = AndroidJNI.FindClass("com/eltania/phisics/dino/Action_DinoActivity");
+		// Global references outlive Awake for the later calls; OnDestroy deletes them.
+		this.obj_Activity = AndroidJNI.NewGlobalRef(AndroidJNI.GetStaticObjectField(intPtr, staticFieldID));
+		this.cls_OurAppNameActivityClass = AndroidJNI.NewGlobalRef(AndroidJNI.FindClass("com/eltania/phisics/dino/Action_DinoActivity"));
 	}
 
 	private void CallAdDisplay(int pos)

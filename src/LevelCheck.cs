@@ -32,7 +32,7 @@ public class LevelCheck : MonoBehaviour
 		this.rt = (gameObject.GetComponent(typeof(RecvTouch)) as RecvTouch);
 		this.rt.JointMes += this.JointMessage;
 		this.SetState(this.Ld.State);
-		this.SetStar(this.Ld.Star);
+		this.SetStar(this.Ld.BestStar);
 	}
 
 	public void JointMessage(GameObject src, int Mesid, Vector3 pos)

@@ -22,7 +22,11 @@ public class ManageData : MonoBehaviour
 		/// 0 locked, 1 open, 2 pressed.
 		/// </summary>
 		public int State;
+		/// <summary>
+		/// The last run's stars; BestStar is the most any run earned.
+		/// </summary>
 		public int Star;
+		public int BestStar;
 		public int CurrentScore;
 		public int BestScore;
 	}

@@ -104,8 +104,9 @@ public class StartMenu : MonoBehaviour
 		// Reads UnityPlayer.currentActivity, the running Android activity that receives the ad
 		// calls.
 		IntPtr fid_Activity = AndroidJNI.GetStaticFieldID(cls_UnityPlayer, "currentActivity", "Landroid/app/Activity;");
-		obj_Activity = AndroidJNI.GetStaticObjectField(cls_UnityPlayer, fid_Activity);
-		cls_OurAppNameActivityClass = AndroidJNI.FindClass("com/eltania/phisics/dino/Action_DinoActivity");
+		// Global references outlive Awake for the later calls; OnDestroy deletes them.
+		obj_Activity = AndroidJNI.NewGlobalRef(AndroidJNI.GetStaticObjectField(cls_UnityPlayer, fid_Activity));
+		cls_OurAppNameActivityClass = AndroidJNI.NewGlobalRef(AndroidJNI.FindClass("com/eltania/phisics/dino/Action_DinoActivity"));
 	}
 	
 	void CallAdDisplay(int pos)	//声明显示广告的程序
@@ -169,6 +170,8 @@ public class StartMenu : MonoBehaviour
 	{
 		//rm ad
 		CallAdClose();
+		AndroidJNI.DeleteGlobalRef(obj_Activity);
+		AndroidJNI.DeleteGlobalRef(cls_OurAppNameActivityClass);
 	}
 	
 	void Update ()

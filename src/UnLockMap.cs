@@ -64,13 +64,14 @@ public class UnLockMap : MonoBehaviour
 	{
 		// At 0.5 per second, each fade takes about 2 seconds.
 		alpha+=0.5f*Time.deltaTime;
+		Color lc=LockObj ? LockObj.renderer.material.color : renderer.material.color;
 		if (alpha<1.0f)
 		{
-			renderer.material.color=new Color(LockObj.renderer.material.color.r,LockObj.renderer.material.color.g,LockObj.renderer.material.color.b,Mathf.Clamp01(alpha));
+			renderer.material.color=new Color(lc.r,lc.g,lc.b,Mathf.Clamp01(alpha));
 		}
 		else 
 		{
-			renderer.material.color=new Color(LockObj.renderer.material.color.r,LockObj.renderer.material.color.g,LockObj.renderer.material.color.b,Mathf.Clamp01(1.0f));
+			renderer.material.color=new Color(lc.r,lc.g,lc.b,Mathf.Clamp01(1.0f));
 			Step=3;
 		}
 	}
@@ -81,11 +82,12 @@ public class UnLockMap : MonoBehaviour
 		if (alpha<0)
 		{
 			alpha=0.0f;
-			// The texture is swapped at alpha 0, while the map is invisible. The color is still
-			// read from LockObj here, so it must exist.
+			// The texture is swapped at alpha 0, while the map is invisible. Without a lock
+			// object the map keeps its own color.
 			gameObject.renderer.materials[0].mainTexture= txtMap;
 			
-			renderer.material.color=new Color(LockObj.renderer.material.color.r,LockObj.renderer.material.color.g,LockObj.renderer.material.color.b,Mathf.Clamp01(alpha));
+			Color lc=LockObj ? LockObj.renderer.material.color : renderer.material.color;
+			renderer.material.color=new Color(lc.r,lc.g,lc.b,Mathf.Clamp01(alpha));
 			Step=2;
 			if (LockObj)
 				LockObj.active=false;

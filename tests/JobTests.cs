@@ -229,6 +229,12 @@ public class JobTests : Game
 		Assert.False(Saw("load level"));
 		Play("wait 0.2");
 		Assert.True(Saw("load level"));
+		Play("wait 1", "tap RetryButton", "wait 1.1", "wait 55");
+		WinFast();
+		Assert.Equal(0, ld.Star);
+		Assert.Equal(2, Data.Map[0].StarGet);
+		Play("wait 1", "tap LevMenu", "tap LaterButton", "tap LevMenu", "wait 0.1");
+		Assert.Equal("ms_star2", Shown("LevelRank"));
 	}
 
 	[Fact]

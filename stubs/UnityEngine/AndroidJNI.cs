@@ -1,5 +1,7 @@
 // Stand-in for Unity's AndroidJNI bridge: handles stand for the classes, fields, methods and
 // objects asked for by name; a "Java" class is the C# class of that name in stubs/Activity.
+// Class and object handles are local references: as in JNI, they end when control goes back to
+// Java, here at the end of each frame, unless a global reference is made of them.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -14,6 +16,8 @@ namespace UnityEngine
     public static class AndroidJNI
     {
         static readonly List<object> handles = new List<object> { null };
+        static readonly List<int> locals = new List<int>();
+        static readonly object expired = new object();
 
         static IntPtr Handle(object o)
         {
@@ -26,9 +30,37 @@ namespace UnityEngine
             return new IntPtr(index);
         }
 
+        static IntPtr Local(object o)
+        {
+            handles.Add(o);
+            locals.Add(handles.Count - 1);
+            return new IntPtr(handles.Count - 1);
+        }
+
+        internal static void EndFrame()
+        {
+            foreach (int index in locals)
+                handles[index] = expired;
+            locals.Clear();
+        }
+
         static object Of(IntPtr handle)
         {
-            return handles[handle.ToInt32()];
+            object o = handles[handle.ToInt32()];
+            if (o == expired)
+                throw new InvalidOperationException("JNI reference used after it was released");
+            return o;
+        }
+
+        public static IntPtr NewGlobalRef(IntPtr obj)
+        {
+            handles.Add(Of(obj));
+            return new IntPtr(handles.Count - 1);
+        }
+
+        public static void DeleteGlobalRef(IntPtr obj)
+        {
+            handles[obj.ToInt32()] = expired;
         }
 
         public static int AttachCurrentThread()
@@ -38,7 +70,7 @@ namespace UnityEngine
 
         public static IntPtr FindClass(string name)
         {
-            return Handle(typeof(AndroidJNI).Assembly.GetType(name.Replace('/', '.')));
+            return Local(typeof(AndroidJNI).Assembly.GetType(name.Replace('/', '.')));
         }
 
         public static IntPtr GetStaticFieldID(IntPtr clazz, string name, string sig)
@@ -48,7 +80,7 @@ namespace UnityEngine
 
         public static IntPtr GetStaticObjectField(IntPtr clazz, IntPtr fieldID)
         {
-            return Handle(((FieldInfo)Of(fieldID)).GetValue(null));
+            return Local(((FieldInfo)Of(fieldID)).GetValue(null));
         }
 
         public static IntPtr GetMethodID(IntPtr clazz, string name, string sig)

@@ -108,6 +108,7 @@ namespace UnityEngine
                 }
             if (pendingLevel != null)
                 Load(pendingLevel);
+            AndroidJNI.EndFrame();
         }
 
         static void Each(string method)
