@@ -88,7 +88,7 @@ public class Dino : SuperObject
         AndroidJNI.AttachCurrentThread();
         InitAndroidCall();
         // Shows the banner for the whole level. OnDestroy closes it.
-        CallAdDisplay((int)1);
+        CallAdDisplay(1);
     }
     
     void InitAndroidCall()

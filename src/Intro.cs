@@ -208,8 +208,7 @@ public class Intro : MonoBehaviour
 					// Both paths always start map 0, level 0, whatever was selected before.
 					this.gd.CurrentMap = 0;
 					this.gd.CurrentLevel = 0;
-					ManageData.LevlelData levlelData = this.gd.Map[this.gd.CurrentMap].LD[this.gd.CurrentLevel];
-					this.sps.levelToLoad = levlelData.LevelName;
+					this.sps.levelToLoad = this.gd.Map[this.gd.CurrentMap].LD[this.gd.CurrentLevel].LevelName;
 					// Ad is closed before the fade so it does not stay over the level.
 					this.CallAdClose();
 					this.sps.StartFade();
@@ -220,8 +219,7 @@ public class Intro : MonoBehaviour
 				this.sd.StopPlay("start");
 				this.gd.CurrentMap = 0;
 				this.gd.CurrentLevel = 0;
-				ManageData.LevlelData levlelData2 = this.gd.Map[this.gd.CurrentMap].LD[this.gd.CurrentLevel];
-				this.sps.levelToLoad = levlelData2.LevelName;
+				this.sps.levelToLoad = this.gd.Map[this.gd.CurrentMap].LD[this.gd.CurrentLevel].LevelName;
 				this.CallAdClose();
 				this.sps.StartFade();
 			}

@@ -43,15 +43,13 @@ public class Level : MonoBehaviour
 		{
 			if (this.gd.CurrentLevel + 1 < 12)
 			{
-				ManageData.LevlelData levlelData = this.gd.Map[this.gd.CurrentMap].LD[this.gd.CurrentLevel + 1];
-				levlelData.State = 1;
+				this.gd.Map[this.gd.CurrentMap].LD[this.gd.CurrentLevel + 1].State = 1;
 			}
 			else if (this.gd.CurrentLevel + 1 >= 12 && this.gd.CurrentMap + 1 < 3)
 			{
 				if (this.gd.Map[this.gd.CurrentMap + 1].MapState > 0)
 				{
-					ManageData.LevlelData levlelData2 = this.gd.Map[this.gd.CurrentMap + 1].LD[0];
-					levlelData2.State = 1;
+					this.gd.Map[this.gd.CurrentMap + 1].LD[0].State = 1;
 				}
 			}
 		}
@@ -207,10 +205,9 @@ public class Level : MonoBehaviour
 		{
 			return;
 		}
-		Vector3 position = this.ObjBg.transform.position;
 		// Background is pushed back to z 800 whenever input is live, undoing the z 120 set when
 		// the rate panel opens.
-		if (position.z != 800f)
+		if (this.ObjBg.transform.position.z != 800f)
 		{
 			this.ObjBg.transform.position = new Vector3(this.ObjBg.transform.position.x, this.ObjBg.transform.position.y, 800f);
 		}
@@ -259,9 +256,8 @@ public class Level : MonoBehaviour
 						this.sd.StopPlay("start");
 						exSprite exSprite2 = this.hitt.transform.gameObject.GetComponent(typeof(exSprite)) as exSprite;
 						exSprite2.SetSprite(exSprite2.atlas, exSprite2.atlas.GetIndexByName("lcf_btn_next_down"), false);
-						ManageData.LevlelData levlelData = this.gd.Map[this.gd.CurrentMap].LD[this.gd.CurrentLevel + 1];
 						this.gd.CurrentLevel++;
-						this.sps.levelToLoad = levlelData.LevelName;
+						this.sps.levelToLoad = this.gd.Map[this.gd.CurrentMap].LD[this.gd.CurrentLevel].LevelName;
 						this.sps.StartFade();
 						return;
 					}
@@ -273,7 +269,6 @@ public class Level : MonoBehaviour
 					{
 						this.gd.CurrentMap++;
 						this.gd.CurrentLevel = 0;
-						ManageData.LevlelData levlelData2 = this.gd.Map[this.gd.CurrentMap].LD[this.gd.CurrentLevel];
 						Application.LoadLevel("biglevel");
 						return;
 					}
@@ -403,9 +398,8 @@ public class Level : MonoBehaviour
 
 	private void DisplayButton()
 	{
-		int star = this.ld.Star;
 		// A failed run hides next and centres retry at x 0.
-		if (star == 0)
+		if (this.ld.Star == 0)
 		{
 			GameObject gameObject = GameObject.Find("NextButton");
 			gameObject.active = false;

@@ -372,8 +372,6 @@ public class StartMenu : MonoBehaviour
 
 	void DealSound()
 	{
-		GameObject Ojb=GameObject.Find("SoundButton");
-		exSprite ex2d=(exSprite)Ojb.GetComponent(typeof(exSprite));
 		if (gd.EnableSound==1)
 			gd.EnableSound=0;
 		else
