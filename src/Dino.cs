@@ -30,7 +30,6 @@ public class Dino : SuperObject
     private float EndStartTime;
     
     
-	// Android step
 	private IntPtr obj_Activity;
 	private IntPtr cls_OurAppNameActivityClass;
     

@@ -15,7 +15,7 @@ public class StartMenu : MonoBehaviour
 	Sound sd;
 	//控制声音的文件
 	
-	//声明android中需要用到的对象--start
+	//声明android中需要用到的对象
 	IntPtr obj_Activity;
 	IntPtr cls_OurAppNameActivityClass;//与Java对应的类对象
 	
@@ -62,13 +62,10 @@ public class StartMenu : MonoBehaviour
 	/// </summary>
 	void Awake ()	//声明一个awake程序
 	{
-		//androidAttachCurrentThread.start
 		AndroidJNI.AttachCurrentThread();
 		
-		//android--initializing.start
 		InitAndroidCall();
 		
-		//call show ad.start
 		CallAdDisplay(2);
 		
 	}
@@ -112,9 +109,7 @@ public class StartMenu : MonoBehaviour
 	void CallAdDisplay(int pos)	//声明显示广告的程序
 	{
 		//android.广告调用
-		//1. call current activity method methodID-start
 		IntPtr method_javaMethodDisplayAd = AndroidJNI.GetMethodID(cls_OurAppNameActivityClass, "StartAd", "(I)V");
-		//2. call current activity method-start
 		if(AndroidJNI.IsInstanceOf(obj_Activity, cls_OurAppNameActivityClass))
 		{
 			jvalue[] jarrays = new jvalue[1];	//需要传送给Java的参数
@@ -125,9 +120,7 @@ public class StartMenu : MonoBehaviour
 	
 	void CallAdClose()	//声明关闭广告的程序
 	{
-		//1. call current activity method methodID-start
 		IntPtr method_javaMethodClose = AndroidJNI.GetMethodID(cls_OurAppNameActivityClass, "EndAd", "()V");
-		//2. call current activity method-start
 		if(AndroidJNI.IsInstanceOf(obj_Activity, cls_OurAppNameActivityClass))
 		{
 			// EndAd takes no arguments; the one-element array is passed to CallVoidMethod but has
@@ -140,9 +133,7 @@ public class StartMenu : MonoBehaviour
 	void CallMoreActivity()	//声明显示MoreGame的活动程序
 	{
 		//android.广告调用
-		//1. call current activity method methodID-start
 		IntPtr method_javaMethodMoreGame = AndroidJNI.GetMethodID(cls_OurAppNameActivityClass, "gaShowMoreGame", "()V");
-		//2. call current activity method-start
 		if(AndroidJNI.IsInstanceOf(obj_Activity, cls_OurAppNameActivityClass))
 		{
 			jvalue[] jarrays = new jvalue[1];
@@ -153,9 +144,7 @@ public class StartMenu : MonoBehaviour
 	void CallAdSplash()	//声明显示启动界面广告的活动程序
 	{
 		//android.广告调用
-		//1. call current activity method methodID-start
 		IntPtr method_javaMethodadsplash = AndroidJNI.GetMethodID(cls_OurAppNameActivityClass, "adsplashActivty", "()V");
-		//2. call current activity method-start
 		if(AndroidJNI.IsInstanceOf(obj_Activity, cls_OurAppNameActivityClass))
 		{
 			jvalue[] jarrays = new jvalue[1];
