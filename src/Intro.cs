@@ -42,10 +42,10 @@ public class Intro : MonoBehaviour
 	{
 		this.ManBg = GameObject.Find("ManBg");
 		this.sps = (base.GetComponent(typeof(SplashScreen)) as SplashScreen);
-		GameObject gameObject = GameObject.Find("MapData");
-		this.gd = (gameObject.GetComponent(typeof(ManageData)) as ManageData);
-		gameObject = GameObject.Find("ManSound");
-		this.sd = (gameObject.GetComponent(typeof(Sound)) as Sound);
+		GameObject gob = GameObject.Find("MapData");
+		this.gd = (gob.GetComponent(typeof(ManageData)) as ManageData);
+		gob = GameObject.Find("ManSound");
+		this.sd = (gob.GetComponent(typeof(Sound)) as Sound);
 		if (!this.sd.isPlaying("start"))
 		{
 			this.sd.PlaySource("start", true, 2);
@@ -60,10 +60,10 @@ public class Intro : MonoBehaviour
 
 	private void InitAndroidCall()
 	{
-		IntPtr intPtr = AndroidJNI.FindClass("com/unity3d/player/UnityPlayer");
-		IntPtr staticFieldID = AndroidJNI.GetStaticFieldID(intPtr, "currentActivity", "Landroid/app/Activity;");
+		IntPtr clsUnityPlayer = AndroidJNI.FindClass("com/unity3d/player/UnityPlayer");
+		IntPtr staticFieldID = AndroidJNI.GetStaticFieldID(clsUnityPlayer, "currentActivity", "Landroid/app/Activity;");
 		// Global references outlive Awake for the later calls; OnDestroy deletes them.
-		this.obj_Activity = AndroidJNI.NewGlobalRef(AndroidJNI.GetStaticObjectField(intPtr, staticFieldID));
+		this.obj_Activity = AndroidJNI.NewGlobalRef(AndroidJNI.GetStaticObjectField(clsUnityPlayer, staticFieldID));
 		this.cls_OurAppNameActivityClass = AndroidJNI.NewGlobalRef(AndroidJNI.FindClass("com/eltania/phisics/dino/Action_DinoActivity"));
 	}
 
@@ -142,8 +142,8 @@ public class Intro : MonoBehaviour
 					this.sd.PlaySource("button", false, 1);
 					exSprite.SetSprite(exSprite.atlas, indexByName, false);
 				}
-				GameObject gameObject = GameObject.Find("ButtonSkip");
-				exSprite = (gameObject.GetComponent(typeof(exSprite)) as exSprite);
+				GameObject gob = GameObject.Find("ButtonSkip");
+				exSprite = (gob.GetComponent(typeof(exSprite)) as exSprite);
 				indexByName = exSprite.atlas.GetIndexByName("com_btn_skip_up");
 				if (exSprite.index != indexByName)
 				{
@@ -153,36 +153,36 @@ public class Intro : MonoBehaviour
 			}
 			else if (this.hitt.transform.gameObject.name == "ButtonSkip")
 			{
-				exSprite exSprite2 = this.hitt.transform.gameObject.GetComponent(typeof(exSprite)) as exSprite;
-				int indexByName2 = exSprite2.atlas.GetIndexByName("com_btn_skip_down");
-				if (exSprite2.index != indexByName2)
+				exSprite exSprite = this.hitt.transform.gameObject.GetComponent(typeof(exSprite)) as exSprite;
+				int indexByName = exSprite.atlas.GetIndexByName("com_btn_skip_down");
+				if (exSprite.index != indexByName)
 				{
 					this.sd.PlaySource("button", false, 1);
-					exSprite2.SetSprite(exSprite2.atlas, indexByName2, false);
+					exSprite.SetSprite(exSprite.atlas, indexByName, false);
 				}
-				GameObject gameObject2 = GameObject.Find("ButtonNext");
-				exSprite2 = (gameObject2.GetComponent(typeof(exSprite)) as exSprite);
-				indexByName2 = exSprite2.atlas.GetIndexByName("com_btn_next_up");
-				if (exSprite2.index != indexByName2)
+				GameObject gob = GameObject.Find("ButtonNext");
+				exSprite = (gob.GetComponent(typeof(exSprite)) as exSprite);
+				indexByName = exSprite.atlas.GetIndexByName("com_btn_next_up");
+				if (exSprite.index != indexByName)
 				{
-					exSprite2.SetSprite(exSprite2.atlas, indexByName2, false);
+					exSprite.SetSprite(exSprite.atlas, indexByName, false);
 				}
 			}
 			return;
 		}
-		GameObject gameObject3 = GameObject.Find("ButtonNext");
-		exSprite exSprite3 = gameObject3.GetComponent(typeof(exSprite)) as exSprite;
-		int indexByName3 = exSprite3.atlas.GetIndexByName("com_btn_next_up");
-		if (exSprite3.index != indexByName3)
+		GameObject button = GameObject.Find("ButtonNext");
+		exSprite buttonSprite = button.GetComponent(typeof(exSprite)) as exSprite;
+		int upIndex = buttonSprite.atlas.GetIndexByName("com_btn_next_up");
+		if (buttonSprite.index != upIndex)
 		{
-			exSprite3.SetSprite(exSprite3.atlas, indexByName3, false);
+			buttonSprite.SetSprite(buttonSprite.atlas, upIndex, false);
 		}
-		gameObject3 = GameObject.Find("ButtonSkip");
-		exSprite3 = (gameObject3.GetComponent(typeof(exSprite)) as exSprite);
-		indexByName3 = exSprite3.atlas.GetIndexByName("com_btn_skip_up");
-		if (exSprite3.index != indexByName3)
+		button = GameObject.Find("ButtonSkip");
+		buttonSprite = (button.GetComponent(typeof(exSprite)) as exSprite);
+		upIndex = buttonSprite.atlas.GetIndexByName("com_btn_skip_up");
+		if (buttonSprite.index != upIndex)
 		{
-			exSprite3.SetSprite(exSprite3.atlas, indexByName3, false);
+			buttonSprite.SetSprite(buttonSprite.atlas, upIndex, false);
 		}
 	}
 

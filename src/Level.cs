@@ -30,8 +30,8 @@ public class Level : MonoBehaviour
 
 	private void Start()
 	{
-		GameObject gameObject = GameObject.Find("MapData");
-		this.gd = (gameObject.GetComponent(typeof(ManageData)) as ManageData);
+		GameObject gob = GameObject.Find("MapData");
+		this.gd = (gob.GetComponent(typeof(ManageData)) as ManageData);
 		this.MainCam = GameObject.Find("Main Camera");
 		this.sps = (this.MainCam.GetComponent(typeof(SplashScreen)) as SplashScreen);
 		this.levman = (this.MainCam.GetComponent(typeof(LevelMan)) as LevelMan);
@@ -65,8 +65,8 @@ public class Level : MonoBehaviour
 		this.DisableStar();
 		this.DisplayBestScore();
 		this.DisplayCurrentScore();
-		gameObject = GameObject.Find("ManSound");
-		this.sd = (gameObject.GetComponent(typeof(Sound)) as Sound);
+		gob = GameObject.Find("ManSound");
+		this.sd = (gob.GetComponent(typeof(Sound)) as Sound);
 		if (!this.sd.isPlaying("LevelCompelte"))
 		{
 			this.sd.PlaySource("LevelCompelte", false, 1);
@@ -87,10 +87,10 @@ public class Level : MonoBehaviour
 
 	private void InitAndroidCall()
 	{
-		IntPtr intPtr = AndroidJNI.FindClass("com/unity3d/player/UnityPlayer");
-		IntPtr staticFieldID = AndroidJNI.GetStaticFieldID(intPtr, "currentActivity", "Landroid/app/Activity;");
+		IntPtr clsUnityPlayer = AndroidJNI.FindClass("com/unity3d/player/UnityPlayer");
+		IntPtr staticFieldID = AndroidJNI.GetStaticFieldID(clsUnityPlayer, "currentActivity", "Landroid/app/Activity;");
 		// Global references outlive Awake for the later calls; OnDestroy deletes them.
-		this.obj_Activity = AndroidJNI.NewGlobalRef(AndroidJNI.GetStaticObjectField(intPtr, staticFieldID));
+		this.obj_Activity = AndroidJNI.NewGlobalRef(AndroidJNI.GetStaticObjectField(clsUnityPlayer, staticFieldID));
 		this.cls_OurAppNameActivityClass = AndroidJNI.NewGlobalRef(AndroidJNI.FindClass("com/eltania/phisics/dino/Action_DinoActivity"));
 	}
 
@@ -153,24 +153,24 @@ public class Level : MonoBehaviour
 			this.gostararray[this.StartIndex - 1].active = true;
 			exSpriteAnimation exSpriteAnimation = this.gostararray[this.StartIndex - 1].GetComponent(typeof(exSpriteAnimation)) as exSpriteAnimation;
 			exSpriteAnimation.PlayDefault();
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.bomb) as GameObject;
+			GameObject burst = UnityEngine.Object.Instantiate(this.bomb) as GameObject;
 			// Burst is placed 2 units nearer the camera on z so it draws in front of the star.
-			gameObject.transform.position = new Vector3(this.gostararray[this.StartIndex - 1].transform.position.x, this.gostararray[this.StartIndex - 1].transform.position.y, this.gostararray[this.StartIndex - 1].transform.position.z - 2f);
+			burst.transform.position = new Vector3(this.gostararray[this.StartIndex - 1].transform.position.x, this.gostararray[this.StartIndex - 1].transform.position.y, this.gostararray[this.StartIndex - 1].transform.position.z - 2f);
 			this.sd.PlaySource("star", false, 1);
 		}
 		if (this.StartIndex == 3 && this.ld.Star == 3)
 		{
-			GameObject gameObject2 = GameObject.Find("Particle System Left");
-			ParticleEmitter particleEmitter = gameObject2.GetComponent(typeof(ParticleEmitter)) as ParticleEmitter;
+			GameObject gob = GameObject.Find("Particle System Left");
+			ParticleEmitter particleEmitter = gob.GetComponent(typeof(ParticleEmitter)) as ParticleEmitter;
 			particleEmitter.emit = true;
-			GameObject gameObject3 = GameObject.Find("Particle System Right B2");
-			particleEmitter = (gameObject3.GetComponent(typeof(ParticleEmitter)) as ParticleEmitter);
+			gob = GameObject.Find("Particle System Right B2");
+			particleEmitter = (gob.GetComponent(typeof(ParticleEmitter)) as ParticleEmitter);
 			particleEmitter.emit = true;
-			gameObject2 = GameObject.Find("Particle System Right B1");
-			particleEmitter = (gameObject2.GetComponent(typeof(ParticleEmitter)) as ParticleEmitter);
+			gob = GameObject.Find("Particle System Right B1");
+			particleEmitter = (gob.GetComponent(typeof(ParticleEmitter)) as ParticleEmitter);
 			particleEmitter.emit = true;
-			gameObject3 = GameObject.Find("Particle System Right B21");
-			particleEmitter = (gameObject3.GetComponent(typeof(ParticleEmitter)) as ParticleEmitter);
+			gob = GameObject.Find("Particle System Right B21");
+			particleEmitter = (gob.GetComponent(typeof(ParticleEmitter)) as ParticleEmitter);
 			particleEmitter.emit = true;
 			this.sd.PlaySource("ShotPs", false, 1);
 		}
@@ -188,8 +188,8 @@ public class Level : MonoBehaviour
 				this.gostararray[0].active = true;
 				exSpriteAnimation exSpriteAnimation = this.gostararray[0].GetComponent(typeof(exSpriteAnimation)) as exSpriteAnimation;
 				exSpriteAnimation.PlayDefault();
-				GameObject gameObject = UnityEngine.Object.Instantiate(this.bomb) as GameObject;
-				gameObject.transform.position = new Vector3(this.gostararray[0].transform.position.x, this.gostararray[0].transform.position.y, this.gostararray[0].transform.position.z - 2f);
+				GameObject burst = UnityEngine.Object.Instantiate(this.bomb) as GameObject;
+				burst.transform.position = new Vector3(this.gostararray[0].transform.position.x, this.gostararray[0].transform.position.y, this.gostararray[0].transform.position.z - 2f);
 				this.sd.PlaySource("star", false, 1);
 			}
 		}
@@ -225,8 +225,8 @@ public class Level : MonoBehaviour
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			Ray ray2 = this.MainCam.camera.ScreenPointToRay(Input.mousePosition);
-			Physics.Raycast(ray2, out this.hitt, float.PositiveInfinity, 256);
+			Ray ray = this.MainCam.camera.ScreenPointToRay(Input.mousePosition);
+			Physics.Raycast(ray, out this.hitt, float.PositiveInfinity, 256);
 			if (null != this.hitt.transform)
 			{
 				if (this.hitt.transform.gameObject.name == "RetryButton")
@@ -254,15 +254,15 @@ public class Level : MonoBehaviour
 					if (this.gd.CurrentLevel <= 10)
 					{
 						this.sd.StopPlay("start");
-						exSprite exSprite2 = this.hitt.transform.gameObject.GetComponent(typeof(exSprite)) as exSprite;
-						exSprite2.SetSprite(exSprite2.atlas, exSprite2.atlas.GetIndexByName("lcf_btn_next_down"), false);
+						exSprite exSprite = this.hitt.transform.gameObject.GetComponent(typeof(exSprite)) as exSprite;
+						exSprite.SetSprite(exSprite.atlas, exSprite.atlas.GetIndexByName("lcf_btn_next_down"), false);
 						this.gd.CurrentLevel++;
 						this.sps.levelToLoad = this.gd.Map[this.gd.CurrentMap].LD[this.gd.CurrentLevel].LevelName;
 						this.sps.StartFade();
 						return;
 					}
-					exSprite exSprite3 = this.hitt.transform.gameObject.GetComponent(typeof(exSprite)) as exSprite;
-					exSprite3.SetSprite(exSprite3.atlas, exSprite3.atlas.GetIndexByName("lcf_btn_next_down"), false);
+					exSprite nextSprite = this.hitt.transform.gameObject.GetComponent(typeof(exSprite)) as exSprite;
+					nextSprite.SetSprite(nextSprite.atlas, nextSprite.atlas.GetIndexByName("lcf_btn_next_down"), false);
 					// Maps 0 and 1 lead to the next map's select screen; after the last map the
 					// small level select is loaded.
 					if (this.gd.CurrentMap <= 1)
@@ -276,7 +276,7 @@ public class Level : MonoBehaviour
 				}
 				else if (this.hitt.transform.gameObject.name == "LevMenu")
 				{
-					bool flag = false;
+					bool bRatePanel = false;
 					if (this.levman == null)
 					{
 						this.levman = (this.MainCam.GetComponent(typeof(LevelMan)) as LevelMan);
@@ -289,16 +289,16 @@ public class Level : MonoBehaviour
 						{
 							this.ObjBg.transform.position = new Vector3(this.ObjBg.transform.position.x, this.ObjBg.transform.position.y, 120f);
 							this.levman.Deactivelevel();
-							flag = true;
+							bRatePanel = true;
 						}
 						this.gd.RateCount++;
-						exSprite exSprite4 = this.hitt.transform.gameObject.GetComponent(typeof(exSprite)) as exSprite;
-						exSprite4.SetSprite(exSprite4.atlas, exSprite4.atlas.GetIndexByName("lcf_btn_menu_up"), false);
+						exSprite exSprite = this.hitt.transform.gameObject.GetComponent(typeof(exSprite)) as exSprite;
+						exSprite.SetSprite(exSprite.atlas, exSprite.atlas.GetIndexByName("lcf_btn_menu_up"), false);
 					}
-					if (!flag)
+					if (!bRatePanel)
 					{
-						exSprite exSprite5 = this.hitt.transform.gameObject.GetComponent(typeof(exSprite)) as exSprite;
-						exSprite5.SetSprite(exSprite5.atlas, exSprite5.atlas.GetIndexByName("lcf_btn_menu_down"), false);
+						exSprite exSprite = this.hitt.transform.gameObject.GetComponent(typeof(exSprite)) as exSprite;
+						exSprite.SetSprite(exSprite.atlas, exSprite.atlas.GetIndexByName("lcf_btn_menu_down"), false);
 						Application.LoadLevel("smalllevel");
 					}
 				}
@@ -326,8 +326,8 @@ public class Level : MonoBehaviour
 	{
 		if (this.ld.Star == 0)
 		{
-			GameObject gameObject = GameObject.Find("LevPanel");
-			exSprite exSprite = gameObject.GetComponent(typeof(exSprite)) as exSprite;
+			GameObject gob = GameObject.Find("LevPanel");
+			exSprite exSprite = gob.GetComponent(typeof(exSprite)) as exSprite;
 			exSprite.SetSprite(exSprite.atlas, exSprite.atlas.GetIndexByName("lcf_panel_failed"), false);
 		}
 	}
@@ -339,13 +339,13 @@ public class Level : MonoBehaviour
 		string text = string.Format("{0:D2}", this.gd.CurrentLevel + 1);
 		for (int i = 0; i < text.Length; i++)
 		{
-			GameObject gameObject = GameObject.Find("LevNum" + (i + 1));
-			exSprite exSprite = gameObject.GetComponent(typeof(exSprite)) as exSprite;
+			GameObject gob = GameObject.Find("LevNum" + (i + 1));
+			exSprite exSprite = gob.GetComponent(typeof(exSprite)) as exSprite;
 			exSprite.SetSprite(exSprite.atlas, exSprite.atlas.GetIndexByName("nums1_" + text.Substring(i, 1)), false);
 		}
-		GameObject gameObject2 = GameObject.Find("LevMNum");
-		exSprite exSprite2 = gameObject2.GetComponent(typeof(exSprite)) as exSprite;
-		exSprite2.SetSprite(exSprite2.atlas, exSprite2.atlas.GetIndexByName("nums1_" + (this.gd.CurrentMap + 1)), false);
+		GameObject mapNum = GameObject.Find("LevMNum");
+		exSprite mapSprite = mapNum.GetComponent(typeof(exSprite)) as exSprite;
+		mapSprite.SetSprite(mapSprite.atlas, mapSprite.atlas.GetIndexByName("nums1_" + (this.gd.CurrentMap + 1)), false);
 	}
 
 	private void DisableStar()
@@ -365,15 +365,15 @@ public class Level : MonoBehaviour
 		// Example: 57 shows in slots 1 and 2, slots 3 and 4 off.
 		for (int i = 0; i < 4; i++)
 		{
-			GameObject gameObject = GameObject.Find("LevBNum" + (i + 1));
-			exSprite exSprite = gameObject.GetComponent(typeof(exSprite)) as exSprite;
+			GameObject gob = GameObject.Find("LevBNum" + (i + 1));
+			exSprite exSprite = gob.GetComponent(typeof(exSprite)) as exSprite;
 			if (text.Length > i)
 			{
 				exSprite.SetSprite(exSprite.atlas, exSprite.atlas.GetIndexByName("nums2_" + text.Substring(i, 1)), false);
 			}
 			else
 			{
-				gameObject.active = false;
+				gob.active = false;
 			}
 		}
 	}
@@ -383,15 +383,15 @@ public class Level : MonoBehaviour
 		string text = string.Empty + this.ld.CurrentScore;
 		for (int i = 0; i < 4; i++)
 		{
-			GameObject gameObject = GameObject.Find("LevSNum" + (i + 1));
-			exSprite exSprite = gameObject.GetComponent(typeof(exSprite)) as exSprite;
+			GameObject gob = GameObject.Find("LevSNum" + (i + 1));
+			exSprite exSprite = gob.GetComponent(typeof(exSprite)) as exSprite;
 			if (text.Length > i)
 			{
 				exSprite.SetSprite(exSprite.atlas, exSprite.atlas.GetIndexByName("nums2_" + text.Substring(i, 1)), false);
 			}
 			else
 			{
-				gameObject.active = false;
+				gob.active = false;
 			}
 		}
 	}
@@ -401,10 +401,10 @@ public class Level : MonoBehaviour
 		// A failed run hides next and centres retry at x 0.
 		if (this.ld.Star == 0)
 		{
-			GameObject gameObject = GameObject.Find("NextButton");
-			gameObject.active = false;
-			gameObject = GameObject.Find("RetryButton");
-			gameObject.transform.position = new Vector3(0f, gameObject.transform.position.y, gameObject.transform.position.z);
+			GameObject gob = GameObject.Find("NextButton");
+			gob.active = false;
+			gob = GameObject.Find("RetryButton");
+			gob.transform.position = new Vector3(0f, gob.transform.position.y, gob.transform.position.z);
 		}
 	}
 

@@ -11,13 +11,13 @@ public class LevelBack : MonoBehaviour
 
 	private void Start()
 	{
-		GameObject gameObject = GameObject.Find("RecvClick");
-		RecvTouch recvTouch = gameObject.GetComponent(typeof(RecvTouch)) as RecvTouch;
+		GameObject gob = GameObject.Find("RecvClick");
+		RecvTouch recvTouch = gob.GetComponent(typeof(RecvTouch)) as RecvTouch;
 		recvTouch.JointMes += this.JointMessage;
-		gameObject = GameObject.Find("Main Camera");
-		this.sps = (gameObject.GetComponent(typeof(SplashScreen)) as SplashScreen);
-		gameObject = GameObject.Find("ManSound");
-		this.sd = (gameObject.GetComponent(typeof(Sound)) as Sound);
+		gob = GameObject.Find("Main Camera");
+		this.sps = (gob.GetComponent(typeof(SplashScreen)) as SplashScreen);
+		gob = GameObject.Find("ManSound");
+		this.sd = (gob.GetComponent(typeof(Sound)) as Sound);
 		if (!this.sd.isPlaying("start"))
 		{
 			this.sd.PlaySource("start", true, 2);
@@ -42,24 +42,24 @@ public class LevelBack : MonoBehaviour
 		{
 			if (src == base.gameObject)
 			{
-				exSprite exSprite2 = base.gameObject.GetComponent(typeof(exSprite)) as exSprite;
-				int indexByName = exSprite2.atlas.GetIndexByName("ms_btn_back_down");
+				exSprite exSprite = base.gameObject.GetComponent(typeof(exSprite)) as exSprite;
+				int indexByName = exSprite.atlas.GetIndexByName("ms_btn_back_down");
 				// Sound plays only when the sprite first changes to down, not every held frame.
-				if (exSprite2.index != indexByName)
+				if (exSprite.index != indexByName)
 				{
 					this.sd.PlaySource("button", false, 1);
-					exSprite2.SetSprite(exSprite2.atlas, indexByName, false);
+					exSprite.SetSprite(exSprite.atlas, indexByName, false);
 					return;
 				}
 			}
 			else
 			{
 				// While the press is elsewhere, the button is set back to its up sprite.
-				exSprite exSprite3 = base.gameObject.GetComponent(typeof(exSprite)) as exSprite;
-				int indexByName2 = exSprite3.atlas.GetIndexByName("ms_btn_back_up");
-				if (exSprite3.index != indexByName2)
+				exSprite exSprite = base.gameObject.GetComponent(typeof(exSprite)) as exSprite;
+				int indexByName = exSprite.atlas.GetIndexByName("ms_btn_back_up");
+				if (exSprite.index != indexByName)
 				{
-					exSprite3.SetSprite(exSprite3.atlas, indexByName2, false);
+					exSprite.SetSprite(exSprite.atlas, indexByName, false);
 				}
 			}
 		}

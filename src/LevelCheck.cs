@@ -8,16 +8,16 @@ public class LevelCheck : MonoBehaviour
 {
 	private void Start()
 	{
-		GameObject gameObject = GameObject.Find("MapData");
-		this.gd = (gameObject.GetComponent(typeof(ManageData)) as ManageData);
+		GameObject gob = GameObject.Find("MapData");
+		this.gd = (gob.GetComponent(typeof(ManageData)) as ManageData);
 		this.map = this.gd.CurrentMap;
 		// The map index is always taken from ManageData here, not from the public field; level
 		// comes from the inspector and must be 0 to 11.
 		this.Ld = this.gd.Map[this.map].LD[this.level];
-		gameObject = GameObject.Find("Main Camera");
-		this.sps = (gameObject.GetComponent(typeof(SplashScreen)) as SplashScreen);
-		gameObject = GameObject.Find("ManSound");
-		this.sd = (gameObject.GetComponent(typeof(Sound)) as Sound);
+		gob = GameObject.Find("Main Camera");
+		this.sps = (gob.GetComponent(typeof(SplashScreen)) as SplashScreen);
+		gob = GameObject.Find("ManSound");
+		this.sd = (gob.GetComponent(typeof(Sound)) as Sound);
 		this.LevelSprite = (base.GetComponent(typeof(exSprite)) as exSprite);
 		this.NormalIndex = this.LevelSprite.atlas.GetIndexByName(this.NormalName);
 		this.LockIndex = this.LevelSprite.atlas.GetIndexByName(this.LockName);
@@ -28,8 +28,8 @@ public class LevelCheck : MonoBehaviour
 		{
 			this.starIndex[i] = this.StarSprite.atlas.GetIndexByName(this.starName[i]);
 		}
-		gameObject = GameObject.Find("RecvClick");
-		this.rt = (gameObject.GetComponent(typeof(RecvTouch)) as RecvTouch);
+		gob = GameObject.Find("RecvClick");
+		this.rt = (gob.GetComponent(typeof(RecvTouch)) as RecvTouch);
 		this.rt.JointMes += this.JointMessage;
 		this.SetState(this.Ld.State);
 		this.SetStar(this.Ld.BestStar);
@@ -83,10 +83,10 @@ public class LevelCheck : MonoBehaviour
 			}
 			else if (this.Ld.State == 0 && src == base.gameObject)
 			{
-				GameObject gameObject = base.transform.Find("LockAnimal").gameObject;
-				if (gameObject != null)
+				GameObject lockAnimal = base.transform.Find("LockAnimal").gameObject;
+				if (lockAnimal != null)
 				{
-					exSpriteAnimation exSpriteAnimation = gameObject.GetComponent(typeof(exSpriteAnimation)) as exSpriteAnimation;
+					exSpriteAnimation exSpriteAnimation = lockAnimal.GetComponent(typeof(exSpriteAnimation)) as exSpriteAnimation;
 					if (!exSpriteAnimation.IsPlaying(string.Empty))
 					{
 						exSpriteAnimation.PlayDefault();
@@ -119,19 +119,19 @@ public class LevelCheck : MonoBehaviour
 		if (state == 1)
 		{
 			this.LevelSprite.SetSprite(this.LevelSprite.atlas, this.NormalIndex, false);
-			GameObject gameObject = base.transform.Find("LockAnimal").gameObject;
-			if (gameObject != null)
+			GameObject lockAnimal = base.transform.Find("LockAnimal").gameObject;
+			if (lockAnimal != null)
 			{
-				gameObject.active = false;
+				lockAnimal.active = false;
 			}
 		}
 		else if (state == 2)
 		{
 			this.LevelSprite.SetSprite(this.LevelSprite.atlas, this.ClickIndex, false);
-			GameObject gameObject2 = base.transform.Find("LockAnimal").gameObject;
-			if (gameObject2 != null)
+			GameObject lockAnimal = base.transform.Find("LockAnimal").gameObject;
+			if (lockAnimal != null)
 			{
-				gameObject2.active = false;
+				lockAnimal.active = false;
 			}
 		}
 	}
