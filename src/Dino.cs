@@ -194,17 +194,17 @@ public class Dino : SuperObject
     {
         InitMes();
         InitGameScore();
-        GameObject TheMap = GameObject.Find("MapData");       
-        gd=(ManageData)TheMap.GetComponent(typeof(ManageData));
+        GameObject gob = GameObject.Find("MapData");       
+        gd=(ManageData)gob.GetComponent(typeof(ManageData));
         ld=gd.Map[gd.CurrentMap].LD[gd.CurrentLevel];
-        TheMap = GameObject.Find ("Main Camera");
-        sps=(SplashScreen)TheMap.GetComponent(typeof(SplashScreen));
-        TheMap = GameObject.Find("Eat");
+        gob = GameObject.Find ("Main Camera");
+        sps=(SplashScreen)gob.GetComponent(typeof(SplashScreen));
+        gob = GameObject.Find("Eat");
         // Food whose y drops below this mouth height counts as fallen in Update.
-        Eaty= TheMap.transform.position.y;
+        Eaty= gob.transform.position.y;
         PhiGo=GameObject.Find("PhiMan");
-        TheMap = GameObject.Find("ManSound");
-        sd=(Sound)TheMap.GetComponent(typeof(Sound));
+        gob = GameObject.Find("ManSound");
+        sd=(Sound)gob.GetComponent(typeof(Sound));
         if(!sd.isPlaying("scebg"))
             sd.PlaySource("scebg",true,2);
         InitState();

@@ -29,10 +29,10 @@ public class Enemy : MonoBehaviour
         if(di.isFoodCollider(obj,true))
         {
              GameObject CpyC =Instantiate(particle) as GameObject;
-             GameObject thisGo = obj.gameObject;
+             GameObject foodGo = obj.gameObject;
              // Destroy runs at the end of the frame, so the food's position is still readable
              // here. The effect appears 30 units below it.
-             CpyC.transform.position =new Vector3(thisGo.transform.position.x,thisGo.transform.position.y-30,thisGo.transform.position.z);
+             CpyC.transform.position =new Vector3(foodGo.transform.position.x,foodGo.transform.position.y-30,foodGo.transform.position.z);
              sd.PlaySource("FoodDis",false,1);
         }
     }
